@@ -102,9 +102,8 @@ public class PersonajDressupBFF : MonoBehaviour
             Fusta.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Bff/Fusta/E-bff-fusta" + PersonajInit.BFF[SelectedBFF].IDFusta + ".png");
             Rochie.GetComponent<Image>().enabled = false;
             PersonajInit.BFF[SelectedBFF].IDRochie = 0;
-            // The menu selections reset here are the same shared ItemsFromMenus slots the bride
-            // uses.
-            SelectMenuItem.ItemsFromMenus[1,0] = 0;
+            // The friend's dress menu selection is cleared with the dress.
+            SelectMenuItemBff.ItemsFromMenus[SelectedBFF, 1] = 0;
         }
         else Fusta.GetComponent<Image>().enabled = false;
     }
@@ -115,7 +114,7 @@ public class PersonajDressupBFF : MonoBehaviour
             Bluza.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Bff/Bluza/E-bff-bluza" + PersonajInit.BFF[SelectedBFF].IDBluza + ".png");
             Rochie.GetComponent<Image>().enabled = false;
             PersonajInit.BFF[SelectedBFF].IDRochie = 0;
-            SelectMenuItem.ItemsFromMenus[1,0] = 0;
+            SelectMenuItemBff.ItemsFromMenus[SelectedBFF, 1] = 0;
         }
         else Bluza.GetComponent<Image>().enabled = false;
     }
@@ -128,8 +127,8 @@ public class PersonajDressupBFF : MonoBehaviour
             PersonajInit.BFF[SelectedBFF].IDBluza = 0;
             Fusta.GetComponent<Image>().enabled = false;
             PersonajInit.BFF[SelectedBFF].IDFusta = 0;
-            SelectMenuItem.ItemsFromMenus[2,0] = 0;
-            SelectMenuItem.ItemsFromMenus[3,0] = 0;
+            SelectMenuItemBff.ItemsFromMenus[SelectedBFF, 2] = 0;
+            SelectMenuItemBff.ItemsFromMenus[SelectedBFF, 3] = 0;
         }
         else Rochie.GetComponent<Image>().enabled = false;
     }

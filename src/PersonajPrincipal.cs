@@ -202,14 +202,14 @@ public class PersonajPrincipal: MonoBehaviour
     }
 
     /// <summary>
-    /// The crown uses the earrings folder and file name, with the crown id as the suffix.
+    /// The crown uses the tiara folder and file name, with the crown id as the suffix.
     /// </summary>
     public void SelectCoronita()
     {
         if (PersonajInit.MainCharacter.IDCoronita != 0)
         {
             gameObject.transform.GetChild(13).gameObject.SetActive(true);
-            gameObject.transform.GetChild(13).gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/PersonajPrincipal/Cercei/E-pers1-cercei" + PersonajInit.MainCharacter.IDCoronita + ".png");
+            gameObject.transform.GetChild(13).gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/PersonajPrincipal/Coronita/E-pers1-coronita" + PersonajInit.MainCharacter.IDCoronita + ".png");
         }
         else
             gameObject.transform.GetChild(13).gameObject.SetActive(false);

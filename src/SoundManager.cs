@@ -52,7 +52,7 @@ public class SoundManager : MonoBehaviour {
 
     public static void PlayNormalSong()
     {
-        
+        musicSource.Play();
     }
 
 
