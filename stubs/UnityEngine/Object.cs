@@ -70,7 +70,7 @@ namespace UnityEngine
         public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         public string tag { get; set; } = "Untagged";
 
-        /// <summary>A Transform given among the components becomes this object's transform, as in Unity.</summary>
+        /// <summary>A RectTransform among the components replaces the Transform, as in Unity.</summary>
         public GameObject(string name, params Type[] components)
         {
             this.name = name;
