@@ -52,7 +52,7 @@ public class ApplyMakeup : MonoBehaviour
             BoolRuj = true;
             Ruj.SetActive(true);
             PersonajInit.MainCharacter.IDMRuj = int.Parse(collision.name[1].ToString());
-            Ruj.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-ruj"+ collision.name[1] + ".png");
+            Ruj.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-ruj"+ collision.name[1]);
             // Starts fully transparent; Update then raises alpha while the item is held inside the
             // zone.
             Ruj.GetComponent<Image>().color = new Color(1, 1, 1, 0);
@@ -62,7 +62,7 @@ public class ApplyMakeup : MonoBehaviour
             BoolFard = true;
             Fard.SetActive(true);
             PersonajInit.MainCharacter.IDMFard = int.Parse(collision.name[1].ToString());
-            Fard.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-fard"+collision.name[1]+".png");
+            Fard.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-fard"+collision.name[1]);
             Fard.GetComponent<Image>().color = new Color(1, 1, 1, 0);
            
         }
@@ -71,7 +71,7 @@ public class ApplyMakeup : MonoBehaviour
             BoolBlush = true;
             Blush.SetActive(true);
             PersonajInit.MainCharacter.IDMBlush = int.Parse(collision.name[1].ToString());
-            Blush.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-blush"+collision.name[1]+".png");
+            Blush.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-blush"+collision.name[1]);
             Blush.GetComponent<Image>().color = new Color(1, 1, 1, 0);
           
         }
@@ -82,7 +82,7 @@ public class ApplyMakeup : MonoBehaviour
             Sprancene.SetActive(true);
         
             PersonajInit.MainCharacter.IDMSprancene = int.Parse(collision.name[1].ToString());
-            Sprancene.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-sprancene"+collision.name[1]+".png");
+            Sprancene.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-sprancene"+collision.name[1]);
             if (Particles)
             {
                 vfx.gameObject.SetActive(true);
@@ -104,7 +104,7 @@ public class ApplyMakeup : MonoBehaviour
             Gene.SetActive(true);
           
             PersonajInit.MainCharacter.IDMGene = int.Parse(collision.name[1].ToString());
-            Gene.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-gene"+collision.name[1]+".png");
+            Gene.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-gene"+collision.name[1]);
             if (Particles)
             {
                 vfx.gameObject.SetActive(true);
@@ -122,7 +122,7 @@ public class ApplyMakeup : MonoBehaviour
             BoolTus = true;
             Tus.SetActive(true);
             PersonajInit.MainCharacter.IDMTus = int.Parse(collision.name[1].ToString());
-            Tus.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-tus"+ collision.name[1]+".png");
+            Tus.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-tus"+ collision.name[1]);
             Tus.GetComponent<Image>().color = new Color(1, 1, 1, 0);
           
         }
@@ -131,7 +131,7 @@ public class ApplyMakeup : MonoBehaviour
             BoolGloss = true;
             Gloss.SetActive(true);
             PersonajInit.MainCharacter.IDMGloss = int.Parse(collision.name[1].ToString());
-            Gloss.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-gloss"+collision.name[1] + ".png");
+            Gloss.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-gloss"+collision.name[1]);
 
             Gloss.GetComponent<Image>().color = new Color(1, 1, 1, 0);
            
@@ -365,10 +365,10 @@ public class ApplyMakeup : MonoBehaviour
                         // Brows and lashes reset to their default sprites on every remover frame
                         // in this zone, not gradually.
                         PersonajInit.MainCharacter.IDMSprancene = 0;
-                        Sprancene.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/sprancene0.png");
+                        Sprancene.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/sprancene0");
 
                         PersonajInit.MainCharacter.IDMGene = 0;
-                        Gene.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/gene0.png");
+                        Gene.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/gene0");
 
                     }
                     if (gameObject.name == "ZonaGura")
@@ -452,14 +452,14 @@ public class ApplyMakeup : MonoBehaviour
         {
             if (PersonajInit.MainCharacter.IDMOchi == ID)
             {
-                Ochi.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/ochi0.png");
+                Ochi.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/ochi0");
                 PersonajInit.MainCharacter.IDMOchi = 0;
             }
             else
             {
                 
                 PersonajInit.MainCharacter.IDMOchi = ID;
-                Ochi.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-ochi" + PersonajInit.MainCharacter.IDMOchi + ".png");
+                Ochi.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-ochi" + PersonajInit.MainCharacter.IDMOchi);
                 if (Particles)
                 {
                     vfx.gameObject.SetActive(true);
@@ -485,14 +485,14 @@ public class ApplyMakeup : MonoBehaviour
         {
             if (PersonajInit.MainCharacter.IDMSprancene == ID)
             {
-                Sprancene.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/sprancene0.png");
+                Sprancene.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/sprancene0");
                 PersonajInit.MainCharacter.IDMSprancene = 0;
             }
             else
             {
               
                 PersonajInit.MainCharacter.IDMSprancene = ID;
-                Sprancene.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-sprancene" + PersonajInit.MainCharacter.IDMSprancene + ".png");
+                Sprancene.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-sprancene" + PersonajInit.MainCharacter.IDMSprancene);
             }
         }
     }
@@ -502,14 +502,14 @@ public class ApplyMakeup : MonoBehaviour
         {
             if (PersonajInit.MainCharacter.IDMGene == ID)
             {
-                Gene.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/gene0.png");
+                Gene.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/gene0");
                 PersonajInit.MainCharacter.IDMGene = 0;
             }
             else
             {
                
                 PersonajInit.MainCharacter.IDMGene = ID;
-                Gene.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-gene" + PersonajInit.MainCharacter.IDMGene + ".png");
+                Gene.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-gene" + PersonajInit.MainCharacter.IDMGene);
             }
         }
     }
@@ -525,7 +525,7 @@ public class ApplyMakeup : MonoBehaviour
             {
                 Debug.Log(PersonajInit.MainCharacter.IDMRuj);
                 Ruj.SetActive(true);
-                Ruj.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-ruj" + PersonajInit.MainCharacter.IDMRuj + ".png");
+                Ruj.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-ruj" + PersonajInit.MainCharacter.IDMRuj);
                 Ruj.GetComponent<Image>().color = new Color(1, 1, 1, PersonajInit.MainCharacter.procRuj);
             }
         }
@@ -534,7 +534,7 @@ public class ApplyMakeup : MonoBehaviour
             if (PersonajInit.MainCharacter.procBlush != 0)
             {
                 Blush.SetActive(true);
-                Blush.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-blush" + PersonajInit.MainCharacter.IDMBlush+ ".png");
+                Blush.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-blush" + PersonajInit.MainCharacter.IDMBlush);
                 Blush.GetComponent<Image>().color = new Color(1, 1, 1, PersonajInit.MainCharacter.procBlush);
             }
         }
@@ -543,7 +543,7 @@ public class ApplyMakeup : MonoBehaviour
             if (PersonajInit.MainCharacter.procTus != 0)
             {
                 Tus.SetActive(true);
-                Tus.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-tus" + PersonajInit.MainCharacter.IDMTus+ ".png");
+                Tus.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-tus" + PersonajInit.MainCharacter.IDMTus);
                 Tus.GetComponent<Image>().color = new Color(1, 1, 1, PersonajInit.MainCharacter.procTus);
             }
         }
@@ -552,7 +552,7 @@ public class ApplyMakeup : MonoBehaviour
             if (PersonajInit.MainCharacter.procGloss != 0)
             {
                 Gloss.SetActive(true);
-                Gloss.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-gloss" + PersonajInit.MainCharacter.IDMGloss+ ".png");
+                Gloss.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-gloss" + PersonajInit.MainCharacter.IDMGloss);
                 Gloss.GetComponent<Image>().color = new Color(1, 1, 1, PersonajInit.MainCharacter.procGloss);
             }
         }
@@ -561,7 +561,7 @@ public class ApplyMakeup : MonoBehaviour
             if (PersonajInit.MainCharacter.procFard != 0)
             {
                 Fard.SetActive(true);
-                Fard.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-fard" + PersonajInit.MainCharacter.IDMFard+ ".png");
+                Fard.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-fard" + PersonajInit.MainCharacter.IDMFard);
                 Fard.GetComponent<Image>().color = new Color(1, 1, 1, PersonajInit.MainCharacter.procFard);
             }
         }
@@ -570,7 +570,7 @@ public class ApplyMakeup : MonoBehaviour
             if (PersonajInit.MainCharacter.IDMOchi != 0)
             {
     
-                Ochi.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-ochi" + PersonajInit.MainCharacter.IDMOchi+ ".png");
+                Ochi.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-ochi" + PersonajInit.MainCharacter.IDMOchi);
 
             }
         }
@@ -578,7 +578,7 @@ public class ApplyMakeup : MonoBehaviour
         {
             if (PersonajInit.MainCharacter.IDMGene != 0)
             {
-                Gene.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-gene" + PersonajInit.MainCharacter.IDMGene + ".png");
+                Gene.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-gene" + PersonajInit.MainCharacter.IDMGene);
 
             }
         }
@@ -586,7 +586,7 @@ public class ApplyMakeup : MonoBehaviour
         {
             if (PersonajInit.MainCharacter.IDMSprancene != 0)
             {
-                Sprancene.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-sprancene" + PersonajInit.MainCharacter.IDMSprancene+ ".png");
+                Sprancene.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-sprancene" + PersonajInit.MainCharacter.IDMSprancene);
 
             }
         }
@@ -598,11 +598,11 @@ public class ApplyMakeup : MonoBehaviour
                 // the signed number, so -2 gives "E-pers1-coafura0-2".
                 if (PersonajInit.MainCharacter.IDCoafura < 0)
                 {
-                    Coafura.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-pers1-coafura0" + PersonajInit.MainCharacter.IDCoafura + ".png");
+                    Coafura.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-pers1-coafura0" + PersonajInit.MainCharacter.IDCoafura);
                 }
                 else
                 {
-                    Coafura.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-pers1-coafura" + PersonajInit.MainCharacter.IDCoafura+ ".png");
+                    Coafura.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-pers1-coafura" + PersonajInit.MainCharacter.IDCoafura);
                 }
             }
         }

@@ -52,9 +52,9 @@ public class DragAndDrop : MonoBehaviour
                     dragging = true;
 
                     // With the remover active the object stays under its parent and is not rotated
-                    // or tinted, so release re-parents it to a stale trueParent from an earlier
-                    // drag, or to null if none was set yet.
+                    // or tinted; that parent is still remembered for the release.
                     if (ApplyMakeup.Remover == true) { 
+                        trueParent = objectToDrag.transform.parent.gameObject;
                     }else{
                         // Remembered so release can put the item back under the same parent; the
                         // drag lifts it five levels up so it draws above the panels it came from.

@@ -50,50 +50,50 @@ public class LoadMakeup : MonoBehaviour {
         {
             Debug.Log(PersonajInit.MainCharacter.IDMRuj);
             Ruj.SetActive(true);
-            Ruj.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-ruj" + PersonajInit.MainCharacter.IDMRuj + ".png");
+            Ruj.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-ruj" + PersonajInit.MainCharacter.IDMRuj);
             Ruj.GetComponent<Image>().color = new Color(1f, 1f, 1f, PersonajInit.MainCharacter.procRuj);
         }
         if (Blush != null && PersonajInit.MainCharacter.procBlush != 0)
         {
             Blush.SetActive(true);
-            Blush.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-blush" + PersonajInit.MainCharacter.IDMBlush + ".png");
+            Blush.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-blush" + PersonajInit.MainCharacter.IDMBlush);
             Blush.GetComponent<Image>().color = new Color(1f, 1f, 1f, PersonajInit.MainCharacter.procBlush);
         }
         if (Tus != null && PersonajInit.MainCharacter.procTus != 0)
         {
             Tus.SetActive(true);
-            Tus.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-tus" + PersonajInit.MainCharacter.IDMTus + ".png");
+            Tus.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-tus" + PersonajInit.MainCharacter.IDMTus);
             Tus.GetComponent<Image>().color = new Color(1f, 1f, 1f, PersonajInit.MainCharacter.procTus);
         }
         if (Gloss != null && PersonajInit.MainCharacter.procGloss != 0)
         {
             Gloss.SetActive(true);
-            Gloss.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-gloss" + PersonajInit.MainCharacter.IDMGloss + ".png");
+            Gloss.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-gloss" + PersonajInit.MainCharacter.IDMGloss);
             Gloss.GetComponent<Image>().color = new Color(1f, 1f, 1f, PersonajInit.MainCharacter.procGloss);
         }
         if (Fard != null && PersonajInit.MainCharacter.procFard != 0)
         {
             Fard.SetActive(true);
-            Fard.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-fard" + PersonajInit.MainCharacter.IDMFard + ".png");
+            Fard.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-fard" + PersonajInit.MainCharacter.IDMFard);
             Fard.GetComponent<Image>().color = new Color(1f, 1f, 1f, PersonajInit.MainCharacter.procFard);
         }
         if (Ochi != null && PersonajInit.MainCharacter.IDMOchi != 0)
-            Ochi.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-ochi" + PersonajInit.MainCharacter.IDMOchi + ".png");
+            Ochi.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-ochi" + PersonajInit.MainCharacter.IDMOchi);
 
         if (Gene != null && PersonajInit.MainCharacter.IDMGene != 0)
-            Gene.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-gene" + PersonajInit.MainCharacter.IDMGene + ".png");
+            Gene.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-gene" + PersonajInit.MainCharacter.IDMGene);
 
         if (Sprancene != null && PersonajInit.MainCharacter.IDMSprancene != 0)
-            Sprancene.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-sprancene" + PersonajInit.MainCharacter.IDMSprancene + ".png");
+            Sprancene.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-sprancene" + PersonajInit.MainCharacter.IDMSprancene);
 
         if (Coafura != null && PersonajInit.MainCharacter.IDCoafura != 0)
         {
             // Negative hairstyle IDs use the coafura0 prefix plus the signed number, so ID -2
-            // builds E-pers1-coafura0-2.png.
+            // builds E-pers1-coafura0-2.
             if (PersonajInit.MainCharacter.IDCoafura < 0)
-                Coafura.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-pers1-coafura0" + PersonajInit.MainCharacter.IDCoafura + ".png");
+                Coafura.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-pers1-coafura0" + PersonajInit.MainCharacter.IDCoafura);
             else
-                Coafura.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-pers1-coafura" + PersonajInit.MainCharacter.IDCoafura + ".png");
+                Coafura.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-pers1-coafura" + PersonajInit.MainCharacter.IDCoafura);
         }
     }
 
@@ -103,7 +103,8 @@ public class LoadMakeup : MonoBehaviour {
         // sprite.
         if (PersonajInit.MainCharacter.IDCoafura == ID)
         {
-            Coafura.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/pers1-coafura0.png");
+            Coafura.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/pers1-coafura0");
+            SelectMenuItem.ItemsFromMenus[0, 0] = 0;
             PersonajInit.MainCharacter.IDCoafura = 0;
         }
         else
@@ -111,9 +112,9 @@ public class LoadMakeup : MonoBehaviour {
             PersonajInit.MainCharacter.IDCoafura = ID;
 
             if (ID < 0)
-                Coafura.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-pers1-coafura0" + PersonajInit.MainCharacter.IDCoafura + ".png");
+                Coafura.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-pers1-coafura0" + PersonajInit.MainCharacter.IDCoafura);
             else
-                Coafura.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-pers1-coafura" + PersonajInit.MainCharacter.IDCoafura + ".png");
+                Coafura.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-pers1-coafura" + PersonajInit.MainCharacter.IDCoafura);
 
             // Keeps the menu-side record in step with the character for hairstyle slot 0,0.
             SelectMenuItem.ItemsFromMenus[0, 0] = ID;
@@ -133,7 +134,7 @@ public class LoadMakeup : MonoBehaviour {
     {
         if (PersonajInit.MainCharacter.IDCoafura == ID)
         {
-            Coafura.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/pers1-coafura0.png");
+            Coafura.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/pers1-coafura0");
             SelectMenuItem.ItemsFromMenus[0, 0] = 0;
             Butons[ID - 1].transform.parent.transform.GetChild(0).gameObject.GetComponent<Image>().enabled = false;
             PersonajInit.MainCharacter.IDCoafura = 0;
@@ -149,7 +150,7 @@ public class LoadMakeup : MonoBehaviour {
             PersonajInit.MainCharacter.IDCoafura = ID;
 
             SelectMenuItem.ItemsFromMenus[0, 0] = ID;
-            Coafura.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-pers1-coafura" + PersonajInit.MainCharacter.IDCoafura + ".png");
+            Coafura.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/makeup+hair/E-pers1-coafura" + PersonajInit.MainCharacter.IDCoafura);
             if (init)
             {
                 Particles.Stop();

@@ -82,8 +82,8 @@ public class PersonajDressup : MonoBehaviour
         if(PersonajInit.MainCharacter.IDColanti != 0) {
             Colanti.GetComponent<Image>().enabled = true;
             // A zero ID hides the layer instead of loading; any other value is appended to the
-            // file name, e.g. ID 3 gives "...E-pers1-colanti3.png".
-            Colanti.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/PersonajPrincipal/Colanti/E-pers1-colanti" + PersonajInit.MainCharacter.IDColanti + ".png");
+            // file name, e.g. ID 3 gives "...E-pers1-colanti3".
+            Colanti.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/PersonajPrincipal/Colanti/E-pers1-colanti" + PersonajInit.MainCharacter.IDColanti);
         }
         else Colanti.GetComponent<Image>().enabled = false;
     }
@@ -91,7 +91,7 @@ public class PersonajDressup : MonoBehaviour
     public void UpdatePantofi() {
         if(PersonajInit.MainCharacter.IDPantofi != 0) {
             Pantofi.GetComponent<Image>().enabled = true;
-            Pantofi.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/PersonajPrincipal/Pantofi/E-pers1-pantofi" + PersonajInit.MainCharacter.IDPantofi + ".png");
+            Pantofi.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/PersonajPrincipal/Pantofi/E-pers1-pantofi" + PersonajInit.MainCharacter.IDPantofi);
         }
         else Pantofi.GetComponent<Image>().enabled = false;
     }
@@ -99,7 +99,7 @@ public class PersonajDressup : MonoBehaviour
     public void UpdateFusta() {
         if(PersonajInit.MainCharacter.IDFusta != 0) {
             Fusta.GetComponent<Image>().enabled = true;
-            Fusta.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/PersonajPrincipal/Fusta/E-pers1-fusta" + PersonajInit.MainCharacter.IDFusta + ".png");
+            Fusta.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/PersonajPrincipal/Fusta/E-pers1-fusta" + PersonajInit.MainCharacter.IDFusta);
             // A skirt replaces the dress, so the dress layer is hidden, its ID cleared and the
             // dress menu selection at [1,0] reset to keep the menu in step.
             Rochie.GetComponent<Image>().enabled = false;
@@ -112,7 +112,7 @@ public class PersonajDressup : MonoBehaviour
     public void UpdateBluza() {
         if(PersonajInit.MainCharacter.IDBluza != 0) {
             Bluza.GetComponent<Image>().enabled = true;
-            Bluza.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/PersonajPrincipal/Bluza/E-pers1-bluza" + PersonajInit.MainCharacter.IDBluza + ".png");
+            Bluza.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/PersonajPrincipal/Bluza/E-pers1-bluza" + PersonajInit.MainCharacter.IDBluza);
             // Same replacement rule as the skirt: choosing a blouse removes the dress and its menu
             // selection.
             Rochie.GetComponent<Image>().enabled = false;
@@ -127,7 +127,7 @@ public class PersonajDressup : MonoBehaviour
             // A dress replaces both skirt and blouse, clearing their IDs and their menu selections
             // at [2,0] and [3,0].
             Rochie.GetComponent<Image>().enabled = true;
-            Rochie.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/PersonajPrincipal/Rochita/E-pers1-rochita" + PersonajInit.MainCharacter.IDRochie + ".png");
+            Rochie.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/PersonajPrincipal/Rochita/E-pers1-rochita" + PersonajInit.MainCharacter.IDRochie);
             Bluza.GetComponent<Image>().enabled = false;
             PersonajInit.MainCharacter.IDBluza = 0;
             Fusta.GetComponent<Image>().enabled = false;
@@ -141,7 +141,7 @@ public class PersonajDressup : MonoBehaviour
     public void UpdateColier() {
         if(PersonajInit.MainCharacter.IDColier != 0) {
             Colier.GetComponent<Image>().enabled = true;
-            Colier.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/PersonajPrincipal/Colier/E-pers1-colier" + PersonajInit.MainCharacter.IDColier + ".png");
+            Colier.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/PersonajPrincipal/Colier/E-pers1-colier" + PersonajInit.MainCharacter.IDColier);
         }
         else Colier.GetComponent<Image>().enabled = false;
     }
@@ -149,7 +149,7 @@ public class PersonajDressup : MonoBehaviour
     public void UpdateManusi() {
         if(PersonajInit.MainCharacter.IDManusi != 0) {
             Manusi.GetComponent<Image>().enabled = true;
-            Manusi.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/PersonajPrincipal/Manusi/E-pers1-manusi" + PersonajInit.MainCharacter.IDManusi + ".png");
+            Manusi.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/PersonajPrincipal/Manusi/E-pers1-manusi" + PersonajInit.MainCharacter.IDManusi);
         }
         else Manusi.GetComponent<Image>().enabled = false;
     }
@@ -157,7 +157,7 @@ public class PersonajDressup : MonoBehaviour
     public void UpdatePoseta() {
         if(PersonajInit.MainCharacter.IDPoseta != 0) {
             Poseta.GetComponent<Image>().enabled = true;
-            Poseta.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/PersonajPrincipal/Poseta/E-pers1-poseta" + PersonajInit.MainCharacter.IDPoseta + ".png");
+            Poseta.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/PersonajPrincipal/Poseta/E-pers1-poseta" + PersonajInit.MainCharacter.IDPoseta);
         }
         else Poseta.GetComponent<Image>().enabled = false;
     }
@@ -169,7 +169,7 @@ public class PersonajDressup : MonoBehaviour
     public void UpdateBuchet() {
         if(PersonajInit.MainCharacter.IDbuchet != 0) {
             Cercei.GetComponent<Image>().enabled = true;
-            Cercei.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/PersonajPrincipal/Buchete/E-buchet" + PersonajInit.MainCharacter.IDbuchet + ".png");
+            Cercei.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/PersonajPrincipal/Buchete/E-buchet" + PersonajInit.MainCharacter.IDbuchet);
         }
         else Cercei.GetComponent<Image>().enabled = false;
     }
@@ -178,7 +178,7 @@ public class PersonajDressup : MonoBehaviour
         if(PersonajInit.MainCharacter.IDVoal != 0)
         {
             Voal.GetComponent<Image>().enabled = true;
-            Voal.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/PersonajPrincipal/Voal/E-voal" + PersonajInit.MainCharacter.IDVoal + ".png");
+            Voal.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/PersonajPrincipal/Voal/E-voal" + PersonajInit.MainCharacter.IDVoal);
         }
         else Voal.GetComponent<Image>().enabled = false;
 
@@ -189,7 +189,7 @@ public class PersonajDressup : MonoBehaviour
         {
             Coronita.GetComponent<Image>().enabled = true;
             Coronita.GetComponent<Image>().sprite = Resources.Load<Sprite>
-            ("Sprites/dressup/PersonajPrincipal/Coronita/E-pers1-coronita" + PersonajInit.MainCharacter.IDCoronita + ".png");
+            ("Sprites/dressup/PersonajPrincipal/Coronita/E-pers1-coronita" + PersonajInit.MainCharacter.IDCoronita);
         }
         else Coronita.GetComponent<Image>().enabled = false;
    }
@@ -200,9 +200,9 @@ public class PersonajDressup : MonoBehaviour
    /// </summary>
    public void UpdateCoafura() {
 		if (PersonajInit.MainCharacter.IDCoafura > 0)
-			Coafura.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Makeup/mic-pers1-coafura" + PersonajInit.MainCharacter.IDCoafura + ".png");
+			Coafura.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Makeup/mic-pers1-coafura" + PersonajInit.MainCharacter.IDCoafura);
 		else if (PersonajInit.MainCharacter.IDCoafura == 0)
-			Coafura.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Makeup/mic-pers1-coafura0.png");
+			Coafura.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Makeup/mic-pers1-coafura0");
    }
 
 
@@ -215,7 +215,7 @@ public class PersonajDressup : MonoBehaviour
 		if (Ruj != null && PersonajInit.MainCharacter.procRuj != 0)
 		{
 			Ruj.SetActive(true);
-			Ruj.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Makeup/Emic-ruj" + PersonajInit.MainCharacter.IDMRuj + ".png");
+			Ruj.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Makeup/Emic-ruj" + PersonajInit.MainCharacter.IDMRuj);
 			// The proc value is used directly as alpha, so it is expected in the 0 to 1 range,
 			// e.g. 0.5 draws the lipstick half transparent.
 			Ruj.GetComponent<Image>().color = new Color(1f, 1f, 1f, PersonajInit.MainCharacter.procRuj);
@@ -225,7 +225,7 @@ public class PersonajDressup : MonoBehaviour
 		if (Blush != null && PersonajInit.MainCharacter.procBlush != 0)
 		{
 			Blush.SetActive(true);
-			Blush.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Makeup/Emic-blush" + PersonajInit.MainCharacter.IDMBlush + ".png");
+			Blush.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Makeup/Emic-blush" + PersonajInit.MainCharacter.IDMBlush);
 			Blush.GetComponent<Image>().color = new Color(1f, 1f, 1f, PersonajInit.MainCharacter.procBlush);
 			
 		}		
@@ -233,7 +233,7 @@ public class PersonajDressup : MonoBehaviour
 		if (Gloss != null && PersonajInit.MainCharacter.procGloss != 0)
 		{
 			Gloss.SetActive(true);
-			Gloss.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Makeup/Emic-gloss" + PersonajInit.MainCharacter.IDMGloss + ".png");
+			Gloss.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Makeup/Emic-gloss" + PersonajInit.MainCharacter.IDMGloss);
 			Gloss.GetComponent<Image>().color = new Color(1f, 1f, 1f, PersonajInit.MainCharacter.procGloss);
 			
 		}		
@@ -241,7 +241,7 @@ public class PersonajDressup : MonoBehaviour
 		if (Fard != null && PersonajInit.MainCharacter.procFard != 0)
 		{
 			Fard.SetActive(true);
-			Fard.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Makeup/Emic-fard" + PersonajInit.MainCharacter.IDMFard + ".png");
+			Fard.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Makeup/Emic-fard" + PersonajInit.MainCharacter.IDMFard);
 			Fard.GetComponent<Image>().color = new Color(1f, 1f, 1f, PersonajInit.MainCharacter.procFard);
 			
 		}
@@ -250,7 +250,7 @@ public class PersonajDressup : MonoBehaviour
 		// scene's default sprite when their ID is zero.
 		if (Ochi != null && PersonajInit.MainCharacter.IDMOchi != 0)
 		{
-			Ochi.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Makeup/Emic-ochi" + PersonajInit.MainCharacter.IDMOchi + ".png");
+			Ochi.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Makeup/Emic-ochi" + PersonajInit.MainCharacter.IDMOchi);
 		}	
 
 		// Eyeliner is gated on its ID, not on procTus, so a chosen eyeliner with procTus 0 is
@@ -258,28 +258,28 @@ public class PersonajDressup : MonoBehaviour
 		if (Tus != null && PersonajInit.MainCharacter.IDMTus != 0)
 		{
 			Tus.SetActive(true);
-			Tus.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Makeup/Emic-tus" + PersonajInit.MainCharacter.IDMTus + ".png");
+			Tus.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Makeup/Emic-tus" + PersonajInit.MainCharacter.IDMTus);
 			Tus.GetComponent<Image>().color = new Color(1f, 1f, 1f, PersonajInit.MainCharacter.procTus);
 			
 		}		
 
 		if (Sprancene != null && PersonajInit.MainCharacter.IDMSprancene != 0)
 		{
-			Sprancene.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Makeup/Emic-sprancene" + PersonajInit.MainCharacter.IDMSprancene + ".png");
+			Sprancene.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Makeup/Emic-sprancene" + PersonajInit.MainCharacter.IDMSprancene);
 		}	
 
 		if (Gene != null && PersonajInit.MainCharacter.IDMGene != 0)
 		{
-			Gene.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Makeup/Emic-gene" + PersonajInit.MainCharacter.IDMGene + ".png");
+			Gene.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Makeup/Emic-gene" + PersonajInit.MainCharacter.IDMGene);
 		}	
 
 		// Unlike UpdateCoafura, this branch also loads a sprite for negative IDs, e.g. -2 builds
-		// "mic-pers1-coafura0-2.png".
+		// "mic-pers1-coafura0-2".
 		if (Coafura != null && PersonajInit.MainCharacter.IDCoafura != 0) {
 			if (PersonajInit.MainCharacter.IDCoafura < 0)
-				Coafura.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Makeup/mic-pers1-coafura0" + PersonajInit.MainCharacter.IDCoafura + ".png");
+				Coafura.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Makeup/mic-pers1-coafura0" + PersonajInit.MainCharacter.IDCoafura);
 			else
-				Coafura.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Makeup/mic-pers1-coafura" + PersonajInit.MainCharacter.IDCoafura + ".png");
+				Coafura.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Makeup/mic-pers1-coafura" + PersonajInit.MainCharacter.IDCoafura);
 		}
 	}
 }

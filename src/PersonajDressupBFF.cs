@@ -53,8 +53,8 @@ public class PersonajDressupBFF : MonoBehaviour
 	
     public void UpdateAll()
     {
-		// The body sprite follows the same offset, friend 2 showing "pers3.png".
-		GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/pers" + (SelectedBFF + 1) + ".png");
+		// The body sprite follows the same offset, friend 2 showing "pers3".
+		GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/pers" + (SelectedBFF + 1));
 
         // A stored dress wins over a stored skirt or blouse: when all are set, the dress check
         // runs first and clears the others, so the second check never clears the dress.
@@ -83,7 +83,7 @@ public class PersonajDressupBFF : MonoBehaviour
     public void UpdateColanti() {
         if(PersonajInit.BFF[SelectedBFF].IDColanti != 0) {
             Colanti.GetComponent<Image>().enabled = true;
-            Colanti.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Bff/Colanti/E-bff-colanti" + PersonajInit.BFF[SelectedBFF].IDColanti + ".png");
+            Colanti.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Bff/Colanti/E-bff-colanti" + PersonajInit.BFF[SelectedBFF].IDColanti);
         }
         else Colanti.GetComponent<Image>().enabled = false;
     }
@@ -91,7 +91,7 @@ public class PersonajDressupBFF : MonoBehaviour
     public void UpdatePantofi() {
         if(PersonajInit.BFF[SelectedBFF].IDPantofi != 0) {
             Pantofi.GetComponent<Image>().enabled = true;
-            Pantofi.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Bff/Pantofi/E-bff-pantofi" + PersonajInit.BFF[SelectedBFF].IDPantofi + ".png");
+            Pantofi.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Bff/Pantofi/E-bff-pantofi" + PersonajInit.BFF[SelectedBFF].IDPantofi);
         }
         else Pantofi.GetComponent<Image>().enabled = false;
     }
@@ -99,7 +99,7 @@ public class PersonajDressupBFF : MonoBehaviour
     public void UpdateFusta() {
         if(PersonajInit.BFF[SelectedBFF].IDFusta != 0) {
             Fusta.GetComponent<Image>().enabled = true;
-            Fusta.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Bff/Fusta/E-bff-fusta" + PersonajInit.BFF[SelectedBFF].IDFusta + ".png");
+            Fusta.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Bff/Fusta/E-bff-fusta" + PersonajInit.BFF[SelectedBFF].IDFusta);
             Rochie.GetComponent<Image>().enabled = false;
             PersonajInit.BFF[SelectedBFF].IDRochie = 0;
             // The friend's dress menu selection is cleared with the dress.
@@ -111,7 +111,7 @@ public class PersonajDressupBFF : MonoBehaviour
     public void UpdateBluza() {
         if(PersonajInit.BFF[SelectedBFF].IDBluza != 0) {
             Bluza.GetComponent<Image>().enabled = true;
-            Bluza.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Bff/Bluza/E-bff-bluza" + PersonajInit.BFF[SelectedBFF].IDBluza + ".png");
+            Bluza.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Bff/Bluza/E-bff-bluza" + PersonajInit.BFF[SelectedBFF].IDBluza);
             Rochie.GetComponent<Image>().enabled = false;
             PersonajInit.BFF[SelectedBFF].IDRochie = 0;
             SelectMenuItemBff.ItemsFromMenus[SelectedBFF, 1] = 0;
@@ -122,7 +122,7 @@ public class PersonajDressupBFF : MonoBehaviour
     public void UpdateRochie() {
         if(PersonajInit.BFF[SelectedBFF].IDRochie != 0) {
             Rochie.GetComponent<Image>().enabled = true;
-            Rochie.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Bff/Rochie/E-bff-rochie" + PersonajInit.BFF[SelectedBFF].IDRochie + ".png");
+            Rochie.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Bff/Rochie/E-bff-rochie" + PersonajInit.BFF[SelectedBFF].IDRochie);
             Bluza.GetComponent<Image>().enabled = false;
             PersonajInit.BFF[SelectedBFF].IDBluza = 0;
             Fusta.GetComponent<Image>().enabled = false;
@@ -136,7 +136,7 @@ public class PersonajDressupBFF : MonoBehaviour
     public void UpdateColier() {
         if(PersonajInit.BFF[SelectedBFF].IDColier != 0) {
             Colier.GetComponent<Image>().enabled = true;
-            Colier.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Bff/Colier/E-bff-colier" + PersonajInit.BFF[SelectedBFF].IDColier + ".png");
+            Colier.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Bff/Colier/E-bff-colier" + PersonajInit.BFF[SelectedBFF].IDColier);
         }
         else Colier.GetComponent<Image>().enabled = false;
     }
@@ -144,7 +144,7 @@ public class PersonajDressupBFF : MonoBehaviour
     public void UpdateManusi() {
         if(PersonajInit.BFF[SelectedBFF].IDManusi != 0) {
             Manusi.GetComponent<Image>().enabled = true;
-            Manusi.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Bff/Manusi/E-bff-manusi" + PersonajInit.BFF[SelectedBFF].IDManusi + ".png");
+            Manusi.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Bff/Manusi/E-bff-manusi" + PersonajInit.BFF[SelectedBFF].IDManusi);
         }
         else Manusi.GetComponent<Image>().enabled = false;
     }
@@ -152,7 +152,7 @@ public class PersonajDressupBFF : MonoBehaviour
     public void UpdatePoseta() {
         if(PersonajInit.BFF[SelectedBFF].IDPoseta != 0) {
             Poseta.GetComponent<Image>().enabled = true;
-            Poseta.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Bff/Poseta/E-bff-poseta" + PersonajInit.BFF[SelectedBFF].IDPoseta + ".png");
+            Poseta.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Bff/Poseta/E-bff-poseta" + PersonajInit.BFF[SelectedBFF].IDPoseta);
         }
         else Poseta.GetComponent<Image>().enabled = false;
     }
@@ -160,7 +160,7 @@ public class PersonajDressupBFF : MonoBehaviour
     public void UpdateCercei() {
         if(PersonajInit.BFF[SelectedBFF].IDCercei != 0) {
             Cercei.GetComponent<Image>().enabled = true;
-            Cercei.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Bff/Cercei/E-bff-cercei" + PersonajInit.BFF[SelectedBFF].IDCercei + ".png");
+            Cercei.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Bff/Cercei/E-bff-cercei" + PersonajInit.BFF[SelectedBFF].IDCercei);
         }
         else Cercei.GetComponent<Image>().enabled = false;
     }
@@ -170,7 +170,7 @@ public class PersonajDressupBFF : MonoBehaviour
         {
             Coronita.GetComponent<Image>().enabled = true;
             Coronita.GetComponent<Image>().sprite = Resources.Load<Sprite>
-            ("Sprites/dressup/Bff/Coronita/E-bff-coronita" + PersonajInit.BFF[SelectedBFF].IDCoronita + ".png");
+            ("Sprites/dressup/Bff/Coronita/E-bff-coronita" + PersonajInit.BFF[SelectedBFF].IDCoronita);
         }
         else Coronita.GetComponent<Image>().enabled = false;
    }
@@ -181,9 +181,9 @@ public class PersonajDressupBFF : MonoBehaviour
    /// </summary>
    public void UpdateCoafura() {
 		if (PersonajInit.BFF[SelectedBFF].IDCoafura > 0)
-			Coafura.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Bff/Coafura/E-bff-coafura" + PersonajInit.BFF[SelectedBFF].IDCoafura + ".png");
+			Coafura.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/Bff/Coafura/E-bff-coafura" + PersonajInit.BFF[SelectedBFF].IDCoafura);
 		else if (PersonajInit.BFF[SelectedBFF].IDCoafura == 0)
-			Coafura.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/pers" + (SelectedBFF + 1) + "-coafura0.png");
+			Coafura.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/dressup/pers" + (SelectedBFF + 1) + "-coafura0");
    }
 
 	/// <summary>

@@ -304,20 +304,20 @@ public class SelectMenuItem : MonoBehaviour
             // an icon Image at child 1.
             for (int i = 0; i < 12; i++)
             {
-                gameObject.transform.GetChild(i).transform.GetChild(1).gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/butoane elemente/Pers/" + ItemNames[SelectedMenu, 0] + (i + 1) + ".png");
+                gameObject.transform.GetChild(i).transform.GetChild(1).gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/butoane elemente/Pers/" + ItemNames[SelectedMenu, 0] + (i + 1));
             }
         }
         else
         {
             for (int i = 0; i < 6; i++)
             {
-                gameObject.transform.GetChild(i).transform.GetChild(1).gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/butoane elemente/Pers/" + ItemNames[SelectedMenu, 0] + (i + 1) + ".png");
+                gameObject.transform.GetChild(i).transform.GetChild(1).gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/butoane elemente/Pers/" + ItemNames[SelectedMenu, 0] + (i + 1));
             }
             for (int i = 6; i < 12; i++)
             {
                 // Restarts numbering for the second category: button index 6 loads icon 1, because
                 // i-5 equals 1.
-                gameObject.transform.GetChild(i).transform.GetChild(1).gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/butoane elemente/Pers/" + ItemNames[SelectedMenu, 1] + (i - 5) + ".png");
+                gameObject.transform.GetChild(i).transform.GetChild(1).gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/butoane elemente/Pers/" + ItemNames[SelectedMenu, 1] + (i - 5));
             }
         }
         RefreshHighlight();

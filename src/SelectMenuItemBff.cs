@@ -280,7 +280,7 @@ public class SelectMenuItemBff : MonoBehaviour {
 
     /// <summary>
     /// Loads the 12 icons for the current menu. For menu 0, the first button gets "Sprites/butoane
-    /// elemente/BFF/Coafura/B-BFF-coafura1.png".
+    /// elemente/BFF/Coafura/B-BFF-coafura1".
     /// </summary>
     public void SelectItemList()
     {
@@ -289,7 +289,7 @@ public class SelectMenuItemBff : MonoBehaviour {
         {
             for (int i = 0; i < 12; i++)
             {
-                gameObject.transform.GetChild(i).transform.GetChild(1).gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/butoane elemente/BFF/" + ItemNames[SelectedMenu] + (i + 1) + ".png"); ;
+                gameObject.transform.GetChild(i).transform.GetChild(1).gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/butoane elemente/BFF/" + ItemNames[SelectedMenu] + (i + 1)); ;
             }
 
         }
@@ -300,11 +300,11 @@ public class SelectMenuItemBff : MonoBehaviour {
             // 11 show earrings 1 to 6, with i - 5 turning 6 into 1.
             for (int i = 0; i < 6; i++)
             {
-                gameObject.transform.GetChild(i).transform.GetChild(1).gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/butoane elemente/BFF/" + ItemNames[9] + (i + 1) + ".png"); ;
+                gameObject.transform.GetChild(i).transform.GetChild(1).gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/butoane elemente/BFF/" + ItemNames[9] + (i + 1)); ;
             }
             for (int i = 6; i < 12; i++)
             {
-                gameObject.transform.GetChild(i).transform.GetChild(1).gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/butoane elemente/BFF/" + ItemNames[10] + (i-5) + ".png"); ;
+                gameObject.transform.GetChild(i).transform.GetChild(1).gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/butoane elemente/BFF/" + ItemNames[10] + (i-5)); ;
             }
         }
         RefreshHighlight();

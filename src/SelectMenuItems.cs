@@ -171,7 +171,7 @@ public class SelectMenuItems : MonoBehaviour
     
     /// <summary>
     /// Loads the 12 icons for the current menu. For menu 4, button 0 gets "Sprites/butoane
-    /// elemente/Pers/Pantofi/B-pers1-pantofi1.png".
+    /// elemente/Pers/Pantofi/B-pers1-pantofi1".
     /// </summary>
     public void SelectItemList()
     {
@@ -180,7 +180,7 @@ public class SelectMenuItems : MonoBehaviour
         {
             for (int i = 0; i < 12; i++)
             {
-                gameObject.transform.GetChild(i).transform.GetChild(1).gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/butoane elemente/Pers/"+ ItemNames[SelectedMenu] + (i + 1) + ".png"); 
+                gameObject.transform.GetChild(i).transform.GetChild(1).gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/butoane elemente/Pers/"+ ItemNames[SelectedMenu] + (i + 1)); 
             }
             
         }
@@ -190,11 +190,11 @@ public class SelectMenuItems : MonoBehaviour
             // Buttons 0 to 5 show necklaces 1 to 6, and buttons 6 to 11 show earrings 1 to 6.
             for(int i = 0; i < 6; i++)
             {
-                gameObject.transform.GetChild(i).transform.GetChild(1).gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/butoane elemente/Pers/"+ ItemNames[9] + (i + 1) + ".png"); 
+                gameObject.transform.GetChild(i).transform.GetChild(1).gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/butoane elemente/Pers/"+ ItemNames[9] + (i + 1)); 
             }
             for (int i = 6; i < 12; i++)
             {
-                gameObject.transform.GetChild(i).transform.GetChild(1).gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/butoane elemente/Pers/"+ ItemNames[10]+ (i-5) + ".png"); 
+                gameObject.transform.GetChild(i).transform.GetChild(1).gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/butoane elemente/Pers/"+ ItemNames[10]+ (i-5)); 
             }
         }
         RefreshHighlight();

@@ -64,18 +64,18 @@ public class DressupTests : SceneTest
         var screen = new BrideDressupScreen();
         var cases = new (string category, int item, string id, string layer, string sprite)[]
         {
-            ("c0", 2, "IDCoafura", "Coafura", "Sprites/dressup/Makeup/mic-pers1-coafura2.png"),
-            ("c1", 2, "IDRochie", "Rochie", Pers + "Rochita/E-pers1-rochita2.png"),
-            ("c2", 2, "IDBluza", "Bluza", Pers + "Bluza/E-pers1-bluza2.png"),
-            ("c3", 2, "IDFusta", "Fusta", Pers + "Fusta/E-pers1-fusta2.png"),
-            ("c4", 2, "IDPantofi", "Pantofi", Pers + "Pantofi/E-pers1-pantofi2.png"),
-            ("p", 2, "IDPoseta", "Poseta", Pers + "Poseta/E-pers1-poseta2.png"),
-            ("c1", 2, "IDVoal", "Voal", Pers + "Voal/E-voal2.png"),
-            ("c1", 8, "IDCoronita", "Coronita", Pers + "Coronita/E-pers1-coronita2.png"),
-            ("c2", 2, "IDColanti", "Colanti", Pers + "Colanti/E-pers1-colanti2.png"),
-            ("c2", 8, "IDManusi", "Manusi", Pers + "Manusi/E-pers1-manusi2.png"),
-            ("c3", 2, "IDbuchet", "Cercei", Pers + "Buchete/E-buchet2.png"),
-            ("c4", 2, "IDColier", "Colier", Pers + "Colier/E-pers1-colier2.png"),
+            ("c0", 2, "IDCoafura", "Coafura", "Sprites/dressup/Makeup/mic-pers1-coafura2"),
+            ("c1", 2, "IDRochie", "Rochie", Pers + "Rochita/E-pers1-rochita2"),
+            ("c2", 2, "IDBluza", "Bluza", Pers + "Bluza/E-pers1-bluza2"),
+            ("c3", 2, "IDFusta", "Fusta", Pers + "Fusta/E-pers1-fusta2"),
+            ("c4", 2, "IDPantofi", "Pantofi", Pers + "Pantofi/E-pers1-pantofi2"),
+            ("p", 2, "IDPoseta", "Poseta", Pers + "Poseta/E-pers1-poseta2"),
+            ("c1", 2, "IDVoal", "Voal", Pers + "Voal/E-voal2"),
+            ("c1", 8, "IDCoronita", "Coronita", Pers + "Coronita/E-pers1-coronita2"),
+            ("c2", 2, "IDColanti", "Colanti", Pers + "Colanti/E-pers1-colanti2"),
+            ("c2", 8, "IDManusi", "Manusi", Pers + "Manusi/E-pers1-manusi2"),
+            ("c3", 2, "IDbuchet", "Cercei", Pers + "Buchete/E-buchet2"),
+            ("c4", 2, "IDColier", "Colier", Pers + "Colier/E-pers1-colier2"),
         };
         foreach (var c in cases)
         {
@@ -87,11 +87,11 @@ public class DressupTests : SceneTest
 
             screen.Click("i" + c.item);
             Assert.Equal(0, Id(PersonajInit.MainCharacter, c.id));
-            Assert.Equal(c.layer == "Coafura" ? "Sprites/dressup/Makeup/mic-pers1-coafura0.png" : null, screen.Shown(c.layer));
+            Assert.Equal(c.layer == "Coafura" ? "Sprites/dressup/Makeup/mic-pers1-coafura0" : null, screen.Shown(c.layer));
             Assert.Empty(screen.Lit());
         }
         Clicks(screen, "p", "c1");
-        Assert.Equal("Sprites/butoane elemente/Pers/Rochita/B-pers1-rochita5.png", Icon(screen.Items.gameObject, 5));
+        Assert.Equal("Sprites/butoane elemente/Pers/Rochita/B-pers1-rochita5", Icon(screen.Items.gameObject, 5));
         screen.Click("i3");
         Assert.True(screen.Items.partRochie.isPlaying);
     }
@@ -107,7 +107,7 @@ public class DressupTests : SceneTest
         Assert.Empty(screen.Lit());
 
         screen.Click("i3");
-        Assert.Equal(Pers + "Rochita/E-pers1-rochita3.png", screen.Shown("Rochie"));
+        Assert.Equal(Pers + "Rochita/E-pers1-rochita3", screen.Shown("Rochie"));
         Assert.Null(screen.Shown("Fusta"));
         Assert.Null(screen.Shown("Bluza"));
         Assert.Equal((3, 0, 0), (PersonajInit.MainCharacter.IDRochie, PersonajInit.MainCharacter.IDFusta, PersonajInit.MainCharacter.IDBluza));
@@ -134,12 +134,12 @@ public class DressupTests : SceneTest
         var screen = new BrideDressupScreen();
         Clicks(screen, "p", "c1");
         Assert.Equal(6, MenuSelectItems.SelectedItem);
-        Assert.Equal("Sprites/butoane elemente/Pers/Voal/B-voal6.png", Icon(screen.Items.gameObject, 6));
-        Assert.Equal("Sprites/butoane elemente/Pers/Coronita/B-pers1-coronita1.png", Icon(screen.Items.gameObject, 7));
+        Assert.Equal("Sprites/butoane elemente/Pers/Voal/B-voal6", Icon(screen.Items.gameObject, 6));
+        Assert.Equal("Sprites/butoane elemente/Pers/Coronita/B-pers1-coronita1", Icon(screen.Items.gameObject, 7));
         Clicks(screen, "i2", "i9");
         Assert.Equal((2, 3), (PersonajInit.MainCharacter.IDVoal, PersonajInit.MainCharacter.IDCoronita));
         Assert.Equal(new[] { 2, 9 }, screen.Lit());
-        Assert.Equal(Pers + "Coronita/E-pers1-coronita3.png", screen.Shown("Coronita"));
+        Assert.Equal(Pers + "Coronita/E-pers1-coronita3", screen.Shown("Coronita"));
     }
 
     [Fact]
@@ -160,11 +160,12 @@ public class DressupTests : SceneTest
             grid.transform.GetChild(n - 1).GetComponent<Button>().onClick.AddListener(() => items.SelectI(id));
         }
         Frames(1);
+        Assert.Equal("Sprites/butoane elemente/Pers/Coafura/B-pers1-coafura1", Icon(grid, 1));
 
         Click(categories.ChangeMenu.gameObject);
         Click(categories.MenuButtons[4].gameObject);
-        Assert.Equal("Sprites/butoane elemente/Pers/Colier/B-pers1-colier6.png", Icon(grid, 6));
-        Assert.Equal("Sprites/butoane elemente/Pers/Cercei/B-pers1-cercei1.png", Icon(grid, 7));
+        Assert.Equal("Sprites/butoane elemente/Pers/Colier/B-pers1-colier6", Icon(grid, 6));
+        Assert.Equal("Sprites/butoane elemente/Pers/Cercei/B-pers1-cercei1", Icon(grid, 7));
         Click(grid.transform.GetChild(7).gameObject);
         Assert.Equal(2, PersonajInit.MainCharacter.IDCercei);
         Assert.Equal(new[] { 8 }, Lit(grid));
@@ -208,11 +209,11 @@ public class DressupTests : SceneTest
     public void Friend_picks_and_unpicks_items_and_wears_necklace_and_earrings_together()
     {
         var s = new FriendScene();
-        Assert.Equal("Sprites/dressup/pers2.png", SpriteOf(s.Friend.gameObject));
+        Assert.Equal("Sprites/dressup/pers2", SpriteOf(s.Friend.gameObject));
         Assert.Equal("Sprites/fundaluri jpeg/fundal_pers2", s.Friend.Background.sprite.name);
         s.Click("c1", "i4");
         Assert.Equal(4, PersonajInit.BFF[1].IDRochie);
-        Assert.Equal("Sprites/dressup/Bff/Rochie/E-bff-rochie4.png", s.Shown("Rochie"));
+        Assert.Equal("Sprites/dressup/Bff/Rochie/E-bff-rochie4", s.Shown("Rochie"));
         Assert.Equal(new[] { 4 }, Lit(s.Grid));
         Assert.True(s.Items.partRochie.isPlaying);
         s.Click("i4");
@@ -220,17 +221,17 @@ public class DressupTests : SceneTest
         Assert.Null(s.Shown("Rochie"));
 
         s.Click("p", "c4");
-        Assert.Equal("Sprites/butoane elemente/BFF/Cercei/B-BFF-cercei1.png", Icon(s.Grid, 7));
+        Assert.Equal("Sprites/butoane elemente/BFF/Cercei/B-BFF-cercei1", Icon(s.Grid, 7));
         s.Click("i2", "i9");
         Assert.Equal((2, 3), (PersonajInit.BFF[1].IDColier, PersonajInit.BFF[1].IDCercei));
         Assert.Equal(new[] { 2, 9 }, Lit(s.Grid));
-        Assert.Equal("Sprites/dressup/Bff/Cercei/E-bff-cercei3.png", s.Shown("Cercei"));
+        Assert.Equal("Sprites/dressup/Bff/Cercei/E-bff-cercei3", s.Shown("Cercei"));
         s.Click("i9");
         Assert.Equal(new[] { 2 }, Lit(s.Grid));
         Assert.Null(s.Shown("Cercei"));
 
         s.Friend.ChangeCharacter(2);
-        Assert.Equal("Sprites/dressup/pers3.png", SpriteOf(s.Friend.gameObject));
+        Assert.Equal("Sprites/dressup/pers3", SpriteOf(s.Friend.gameObject));
         Assert.Equal("Sprites/fundaluri jpeg/fundal_pers3", s.Friend.Background.sprite.name);
         Assert.Null(s.Shown("Colier"));
     }
@@ -244,9 +245,9 @@ public class DressupTests : SceneTest
         {
             s.Friend.changeSecChar();
             Assert.Equal(expected, PersonajDressupBFF.SelectedBFF);
-            Assert.Equal("Sprites/dressup/pers" + (expected + 1) + ".png", SpriteOf(s.Friend.gameObject));
-            Assert.Equal("Sprites/dressup/pers" + (expected + 1) + "-coafura0.png", s.Shown("Coafura"));
-            Assert.Equal(expected == 1 ? "Sprites/dressup/Bff/Rochie/E-bff-rochie4.png" : null, s.Shown("Rochie"));
+            Assert.Equal("Sprites/dressup/pers" + (expected + 1), SpriteOf(s.Friend.gameObject));
+            Assert.Equal("Sprites/dressup/pers" + (expected + 1) + "-coafura0", s.Shown("Coafura"));
+            Assert.Equal(expected == 1 ? "Sprites/dressup/Bff/Rochie/E-bff-rochie4" : null, s.Shown("Rochie"));
         }
     }
 

@@ -1,6 +1,7 @@
 using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -103,7 +104,7 @@ public class MakeupTests : SceneTest
 
         s.Rub(lipstick, s.Gura, 5);
         Assert.True(s.Drag.Mana3.activeSelf);
-        Assert.Equal(Art + "E-ruj2.png", Shown(s.Gura.Ruj));
+        Assert.Equal(Art + "E-ruj2", Shown(s.Gura.Ruj));
         Assert.Equal(0.05f, s.Alpha(s.Gura.Ruj), 3);
         for (int i = 0; i < 5; i++) s.MoveTo(new Vector3(500 + i % 2, 100, 0));
         Assert.Equal(0.1f, s.Alpha(s.Gura.Ruj), 3);
@@ -147,13 +148,13 @@ public class MakeupTests : SceneTest
         GameObject lipstick = s.Item("R1", 100), brows = s.Item("Q3", 150), lashes = s.Item("S2", 200), remover = s.Item("QRemover1", 250);
         Frames(1);
         s.Rub(brows, s.Ochi, 1);
-        Assert.Equal(Art + "E-sprancene3.png", SpriteOf(s.Ochi.Sprancene));
+        Assert.Equal(Art + "E-sprancene3", SpriteOf(s.Ochi.Sprancene));
         Assert.True(s.Vfx.isPlaying);
         s.Release();
         s.Rub(lashes, s.Ochi, 1);
         s.Release();
         Assert.Equal((3, 2), (PersonajInit.MainCharacter.IDMSprancene, PersonajInit.MainCharacter.IDMGene));
-        Assert.Equal(Art + "E-gene2.png", SpriteOf(s.Ochi.Gene));
+        Assert.Equal(Art + "E-gene2", SpriteOf(s.Ochi.Gene));
         s.Rub(lipstick, s.Gura, 100);
         s.Release();
 
@@ -170,8 +171,28 @@ public class MakeupTests : SceneTest
 
         s.Rub(remover, s.Ochi, 1);
         Assert.Equal((0, 0), (PersonajInit.MainCharacter.IDMSprancene, PersonajInit.MainCharacter.IDMGene));
-        Assert.Equal(Art + "sprancene0.png", SpriteOf(s.Ochi.Sprancene));
-        Assert.Equal(Art + "gene0.png", SpriteOf(s.Ochi.Gene));
+        Assert.Equal(Art + "sprancene0", SpriteOf(s.Ochi.Sprancene));
+        Assert.Equal(Art + "gene0", SpriteOf(s.Ochi.Gene));
+    }
+
+    [Fact]
+    public void A_drag_begun_with_the_remover_still_on_from_a_left_scene_ends_on_release()
+    {
+        var left = new MakeupScene();
+        GameObject remover = left.Item("QRemover1", 250);
+        Frames(1);
+        left.Rub(remover, left.Gura, 1);
+        SceneManager.LoadScene("Dressup");
+
+        var s = new MakeupScene();
+        GameObject lipstick = s.Item("R2", 100);
+        Frames(1);
+        s.Rub(lipstick, s.Gura, 1);
+        s.Release();
+        s.MoveTo(new Vector3(700, 700, 0));
+        Assert.True(lipstick.transform.position == new Vector3(100, 100, 0));
+        Assert.True(lipstick.GetComponent<Image>().raycastTarget);
+        Assert.True(s.Drag.sageataDR.enabled);
     }
 
     [Fact]
@@ -187,23 +208,23 @@ public class MakeupTests : SceneTest
 
         Click(eyes);
         Assert.Equal(2, PersonajInit.MainCharacter.IDMOchi);
-        Assert.Equal(Art + "E-ochi2.png", SpriteOf(s.Ochi.Ochi));
+        Assert.Equal(Art + "E-ochi2", SpriteOf(s.Ochi.Ochi));
         Assert.True(s.Vfx.isPlaying);
         Assert.True(s.Ochi.GetComponent<AudioSource>().isPlaying);
         Click(eyes);
         Assert.Equal(0, PersonajInit.MainCharacter.IDMOchi);
-        Assert.Equal(Art + "ochi0.png", SpriteOf(s.Ochi.Ochi));
+        Assert.Equal(Art + "ochi0", SpriteOf(s.Ochi.Ochi));
 
         Click(brows);
         Click(lashes);
         Assert.Equal((3, 1), (PersonajInit.MainCharacter.IDMSprancene, PersonajInit.MainCharacter.IDMGene));
-        Assert.Equal(Art + "E-sprancene3.png", SpriteOf(s.Ochi.Sprancene));
-        Assert.Equal(Art + "E-gene1.png", SpriteOf(s.Ochi.Gene));
+        Assert.Equal(Art + "E-sprancene3", SpriteOf(s.Ochi.Sprancene));
+        Assert.Equal(Art + "E-gene1", SpriteOf(s.Ochi.Gene));
         Click(brows);
         Click(lashes);
         Assert.Equal((0, 0), (PersonajInit.MainCharacter.IDMSprancene, PersonajInit.MainCharacter.IDMGene));
-        Assert.Equal(Art + "sprancene0.png", SpriteOf(s.Ochi.Sprancene));
-        Assert.Equal(Art + "gene0.png", SpriteOf(s.Ochi.Gene));
+        Assert.Equal(Art + "sprancene0", SpriteOf(s.Ochi.Sprancene));
+        Assert.Equal(Art + "gene0", SpriteOf(s.Ochi.Gene));
     }
 
     /// <summary>The hair salon: LoadMakeup with the face's layers, the hairstyles' panel and its twelve buttons, each beside its highlight.</summary>
@@ -239,18 +260,18 @@ public class MakeupTests : SceneTest
         Assert.True(Highlighted(l, 3));
         Assert.Equal(3, PersonajInit.MainCharacter.IDCoafura);
         Assert.Equal(3, SelectMenuItem.ItemsFromMenus[0, 0]);
-        Assert.Equal(Art + "E-pers1-coafura3.png", SpriteOf(l.Coafura));
+        Assert.Equal(Art + "E-pers1-coafura3", SpriteOf(l.Coafura));
         Assert.True(l.Particles.isPlaying);
         Click(l.Butons[4]);
         Assert.False(Highlighted(l, 3));
         Assert.True(Highlighted(l, 5));
         Click(l.Butons[4]);
         Assert.Equal((0, 0), (PersonajInit.MainCharacter.IDCoafura, SelectMenuItem.ItemsFromMenus[0, 0]));
-        Assert.Equal(Art + "pers1-coafura0.png", SpriteOf(l.Coafura));
+        Assert.Equal(Art + "pers1-coafura0", SpriteOf(l.Coafura));
         Assert.False(Highlighted(l, 5));
 
         l.SelectHair(-2);
-        Assert.Equal(Art + "E-pers1-coafura0-2.png", SpriteOf(l.Coafura));
+        Assert.Equal(Art + "E-pers1-coafura0-2", SpriteOf(l.Coafura));
         l.SelectHair(-2);
         Assert.Equal(0, PersonajInit.MainCharacter.IDCoafura);
         Click(l.Butons[6]);
@@ -277,25 +298,29 @@ public class MakeupTests : SceneTest
 
         foreach (GameObject ruj in new[] { salon.Ruj, makeup.Gura.Ruj })
         {
-            Assert.Equal(Art + "E-ruj2.png", Shown(ruj));
+            Assert.Equal(Art + "E-ruj2", Shown(ruj));
             Assert.Equal(0.5f, ruj.GetComponent<Image>().color.a);
         }
-        Assert.Equal(Art + "E-ochi1.png", SpriteOf(makeup.Ochi.Ochi));
-        Assert.Equal(Art + "E-pers1-coafura3.png", SpriteOf(salon.Coafura));
+        Assert.Equal(Art + "E-ochi1", SpriteOf(makeup.Ochi.Ochi));
+        Assert.Equal(Art + "E-pers1-coafura3", SpriteOf(salon.Coafura));
         Assert.False(Highlighted(salon, 3));
 
-        Assert.Equal("Sprites/dressup/Makeup/Emic-ruj2.png", Shown(bride.Ruj));
+        Assert.Equal("Sprites/dressup/Makeup/Emic-ruj2", Shown(bride.Ruj));
         Assert.Equal(0.5f, bride.Ruj.GetComponent<Image>().color.a);
-        Assert.Equal("Sprites/dressup/Makeup/mic-pers1-coafura3.png", SpriteOf(bride.Coafura));
-        Assert.Equal("Sprites/dressup/PersonajPrincipal/Coronita/E-pers1-coronita2.png", Shown(bride.Coronita));
+        Assert.Equal("Sprites/dressup/Makeup/mic-pers1-coafura3", SpriteOf(bride.Coafura));
+        Assert.Equal("Sprites/dressup/PersonajPrincipal/Coronita/E-pers1-coronita2", Shown(bride.Coronita));
 
         look.LoadMakeup();
         look.SelectCoronita();
         look.SelectCercei();
         Transform layers = principal.transform;
-        Assert.Equal("Sprites/dressup/Makeup/Emic-ruj2.png", Shown(layers.GetChild(1).GetChild(0).gameObject));
+        Assert.Equal("Sprites/dressup/Makeup/Emic-ruj2", Shown(layers.GetChild(1).GetChild(0).gameObject));
         Assert.Null(Shown(layers.GetChild(1).GetChild(1).gameObject));
-        Assert.Equal("Sprites/dressup/PersonajPrincipal/Coronita/E-pers1-coronita2.png", Shown(layers.GetChild(13).gameObject));
+        makeup.Rub(makeup.Item("B3", 300), makeup.Obraji, 1);
+        makeup.Release();
+        look.LoadMakeup();
+        Assert.Equal("Sprites/dressup/Makeup/Emic-blush3", Shown(layers.GetChild(1).GetChild(1).gameObject));
+        Assert.Equal("Sprites/dressup/PersonajPrincipal/Coronita/E-pers1-coronita2", Shown(layers.GetChild(13).gameObject));
         Assert.Null(Shown(layers.GetChild(12).gameObject));
     }
 }

@@ -111,8 +111,10 @@ namespace UnityEngine
     /// <summary>The game's art is not here: a blank placeholder whose name is the path asked for.</summary>
     public class Sprite : Object { }
 
+    /// <summary>As in Unity, a path names an asset under a Resources folder without its file extension; one with an extension finds nothing.</summary>
     public static class Resources
     {
-        public static T Load<T>(string path) where T : Object, new() => new T { name = path };
+        public static T Load<T>(string path) where T : Object, new() =>
+            System.IO.Path.HasExtension(path) ? null : new T { name = path };
     }
 }
