@@ -51,14 +51,13 @@ public class DragAndDrop : MonoBehaviour
                     sageataDR.enabled = false;
                     dragging = true;
 
+                    // Remembered so release can put the item back under the same parent.
+                    trueParent = objectToDrag.transform.parent.gameObject;
                     // With the remover active the object stays under its parent and is not rotated
-                    // or tinted; that parent is still remembered for the release.
+                    // or tinted.
                     if (ApplyMakeup.Remover == true) { 
-                        trueParent = objectToDrag.transform.parent.gameObject;
                     }else{
-                        // Remembered so release can put the item back under the same parent; the
-                        // drag lifts it five levels up so it draws above the panels it came from.
-                        trueParent = objectToDrag.transform.parent.gameObject;
+                        // The drag lifts it five levels up so it draws above the panels it came from.
                         objectToDrag.SetParent(objectToDrag.transform.parent.gameObject.transform.parent.gameObject.transform.parent.gameObject.transform.parent.gameObject.transform.parent);
 
                         // The first letter of the object's name selects the behaviour: names
