@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.UI;
 /// <summary>
 /// Draws the bride from the static choices in PersonajInit.MainCharacter; every Update method reads
 /// that shared state, so the figure only changes when one of them is called again.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.UI;
 
 /// <summary>
 /// Draws one friend at a time; SelectedBFF is static, so the chosen friend is kept across scenes
