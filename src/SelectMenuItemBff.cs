@@ -289,7 +289,7 @@ public class SelectMenuItemBff : MonoBehaviour {
         {
             for (int i = 0; i < 12; i++)
             {
-                gameObject.transform.GetChild(i).transform.GetChild(1).gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/butoane elemente/BFF/" + ItemNames[SelectedMenu] + (i + 1)); ;
+                gameObject.transform.GetChild(i).transform.GetChild(1).gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/butoane elemente/BFF/" + ItemNames[SelectedMenu] + (i + 1));
             }
 
         }
@@ -300,11 +300,11 @@ public class SelectMenuItemBff : MonoBehaviour {
             // 11 show earrings 1 to 6, with i - 5 turning 6 into 1.
             for (int i = 0; i < 6; i++)
             {
-                gameObject.transform.GetChild(i).transform.GetChild(1).gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/butoane elemente/BFF/" + ItemNames[9] + (i + 1)); ;
+                gameObject.transform.GetChild(i).transform.GetChild(1).gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/butoane elemente/BFF/" + ItemNames[9] + (i + 1));
             }
             for (int i = 6; i < 12; i++)
             {
-                gameObject.transform.GetChild(i).transform.GetChild(1).gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/butoane elemente/BFF/" + ItemNames[10] + (i-5)); ;
+                gameObject.transform.GetChild(i).transform.GetChild(1).gameObject.GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/butoane elemente/BFF/" + ItemNames[10] + (i-5));
             }
         }
         RefreshHighlight();
