@@ -54,7 +54,7 @@ public class DragAndDrop : MonoBehaviour
                     // Remembered so release can put the item back under the same parent.
                     trueParent = objectToDrag.transform.parent.gameObject;
                     // With the remover active the object stays under its parent and is not rotated
-                    // or tinted.
+                    // and no hand is shown.
                     if (ApplyMakeup.Remover == true) { 
                     }else{
                         // The drag lifts it five levels up so it draws above the panels it came from.
